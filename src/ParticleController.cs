@@ -59,15 +59,35 @@ public class ParticleController : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-	
+        if (particleScale != prevScale && particleScale > 0)
+        {
+            if (alsoScaleGameobject)
+                transform.localScale = new Vector3(particleScale, particleScale, particleScale);
+
+            float scaleFactor = particleScale / prevScale;
+            ScaleShurikenSystems(scaleFactor);
+            ScaleLegacySystems(scaleFactor);
+            ScaleTrailRenderers(scaleFactor);
+            prevScale = particleScale;
+        }
     }
 
     void ScaleShurikenSystems(float scaleFactor)
     {
+        foreach (ParticleSystem system in GetComponentsInChildren<ParticleSystem>())
+        {
+            system.startSize *= scaleFactor;
+            system.startSpeed *= scaleFactor;
+        }
     }
 	
     void ScaleLegacySystems(float scaleFactor)
     {
+        foreach (ParticleEmitter emitter in GetComponentsInChildren<ParticleEmitter>())
+        {
+            emitter.minSize *= scaleFactor;
+            emitter.maxSize *= scaleFactor;
+        }
     }
 	
     void ScaleTrailRenderers(float scaleFactor)

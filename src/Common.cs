@@ -1,0 +1,4 @@
+public class Common
+{
+    public const string packageName = "YOUR_PACKAGE_NAME";
+}
