@@ -12,7 +12,7 @@ public class GameTests
     public GameTests()
     {
         Console.SetOut(output);
-        UserData.FaceBook = UserData.Review = UserData.inapplist.ContinueBonus = false;
+        UserData.FaceBook = UserData.Review = UserData.inapplist.ContinueBonus = GameManager.adPlay = false;
     }
 
     static ChapterClearPopup Open(int chapter, int seed)
@@ -83,7 +83,7 @@ public class GameTests
         popup = Open(11, REVIEW);
         popup.OnChapter();
         Assert.True(GameObject.Find("Map") && !popup.gameObject);
-        UserData.inapplist.ContinueBonus = false;
+        UserData.inapplist.ContinueBonus = GameManager.adPlay = false;
         popup = Open(3, REVIEW);
         GameManager.SelectChapter = 2;
         popup.OnChapter();
