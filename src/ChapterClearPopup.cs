@@ -77,7 +77,7 @@ public class ChapterClearPopup : MonoBehaviour {
                 t_bttext.text = Localization.Get("share");
 
                 // If the reward character is already owned, gold is offered in its place.
-                if (UserData.EnctoDecBool(UserData.charInfo[UserData.EncToDecInt(FaceBookManager.RewardChar)].own))
+                if (UserData.EncToDecBool(UserData.charInfo[UserData.EncToDecInt(FaceBookManager.RewardChar)].own))
                 {
                     string str = Localization.Get("postingtext1");
                     str = str.Replace("##", Lock.Decrypt(FaceBookManager.RewardGold) + "G");

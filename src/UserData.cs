@@ -24,7 +24,7 @@ public class UserData
         return int.Parse(Lock.Decrypt(value));
     }
 
-    public static bool EnctoDecBool(string value)
+    public static bool EncToDecBool(string value)
     {
         return bool.Parse(Lock.Decrypt(value));
     }
