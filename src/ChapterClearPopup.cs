@@ -79,17 +79,11 @@ public class ChapterClearPopup : MonoBehaviour {
                 // If the reward character is already owned, gold is offered in its place.
                 if (UserData.EncToDecBool(UserData.charInfo[UserData.EncToDecInt(FaceBookManager.RewardChar)].own))
                 {
-                    string str = Localization.Get("postingtext1");
-                    str = str.Replace("##", Lock.Decrypt(FaceBookManager.RewardGold) + "G");
-
-                    t_info.text = str;
+                    t_info.text = Localization.Get("postingtext1").Replace("##", Lock.Decrypt(FaceBookManager.RewardGold) + "G");
                 }
                 else
                 {
-                    string str = Localization.Get("postingtext0");
-                    str = str.Replace("##", Localization.Get("charname" + UserData.EncToDecInt(FaceBookManager.RewardChar)));
-
-                    t_info.text = str;
+                    t_info.text = Localization.Get("postingtext0").Replace("##", Localization.Get("charname" + UserData.EncToDecInt(FaceBookManager.RewardChar)));
                 }
 
             }

@@ -94,8 +94,7 @@ public class ParticleController : MonoBehaviour
     {
         // Widths are multiplied, so applying the same factor twice compounds, e.g. 2 then 2 gives
         // 4 times.
-        TrailRenderer[] renderers = GetComponentsInChildren<TrailRenderer>();
-        foreach (TrailRenderer renderer in renderers)
+        foreach (TrailRenderer renderer in GetComponentsInChildren<TrailRenderer>())
         {
             renderer.startWidth *= scaleFactor;
             renderer.endWidth *= scaleFactor;

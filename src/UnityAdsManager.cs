@@ -29,8 +29,7 @@ public class UnityAdsManager : MonoBehaviour
 
             if (null == instance)
             {
-                GameObject unityads = new GameObject();
-                instance = unityads.AddComponent<UnityAdsManager>();
+                instance = new GameObject().AddComponent<UnityAdsManager>();
             }
 
             return instance;
